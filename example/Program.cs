@@ -15,12 +15,18 @@ GameObject Make(string name, float x = 0, float y = 0, float z = 0, bool active 
     return go;
 }
 
-T Text<T>(string name) where T : MonoBehaviour, new()
+T Rendered<T>(string name) where T : MonoBehaviour, new()
 {
     GameObject go = Make(name);
-    go.AddComponent<TextMeshPro>();
     go.AddComponent<Renderer>();
     return go.AddComponent<T>();
+}
+
+T Text<T>(string name) where T : MonoBehaviour, new()
+{
+    T script = Rendered<T>(name);
+    script.gameObject.AddComponent<TextMeshPro>();
+    return script;
 }
 
 GameObject Bubble(string name)
@@ -99,20 +105,13 @@ foreach (Renderer tuft in tufts)
     (grass.bS, grass.clear, grass.opaque) = (chop, clear, opaque);
 }
 Color green = new Color(0.2f, 0.5f, 0.1f), autumn = new Color(0.9f, 0.4f, 0.1f);
-T Leaves<T>(string name) where T : MonoBehaviour, new()
-{
-    GameObject go = Make(name);
-    go.AddComponent<Renderer>();
-    return go.AddComponent<T>();
-}
-
-leafColor leaves = Leaves<leafColor>("leaves");
+leafColor leaves = Rendered<leafColor>("leaves");
 (leaves.bS, leaves.colorStart, leaves.leafColors, leaves.leavesOn, leaves.colorTime) = (chop, green, autumn, 0, 2);
-leafColor1 leaves1 = Leaves<leafColor1>("leaves 1");
+leafColor1 leaves1 = Rendered<leafColor1>("leaves 1");
 (leaves1.bS, leaves1.colorStart, leaves1.leafColors, leaves1.leavesOn, leaves1.colorTime) = (chop, green, autumn, 0, 1);
-leafColor2 leaves2 = Leaves<leafColor2>("leaves 2");
+leafColor2 leaves2 = Rendered<leafColor2>("leaves 2");
 (leaves2.bS, leaves2.colorStart, leaves2.leafColors, leaves2.leavesOn, leaves2.colorTime) = (chop, green, autumn, 0, 1);
-leafColor3 leaves3 = Leaves<leafColor3>("leaves 3");
+leafColor3 leaves3 = Rendered<leafColor3>("leaves 3");
 (leaves3.bS, leaves3.colorStart, leaves3.leafColors, leaves3.leavesOn, leaves3.colorTime) = (chop, green, autumn, 0, 1);
 Renderer[] leafRenderers = { leaves.GetComponent<Renderer>(), leaves1.GetComponent<Renderer>(), leaves2.GetComponent<Renderer>(), leaves3.GetComponent<Renderer>() };
 Renderer bigTree = Make("big red tree").AddComponent<Renderer>();
