@@ -31,14 +31,14 @@ public class leafColor : MonoBehaviour
 
     IEnumerator changeyTime()
     {
+        // Set before the first step, so Update starts no second fade.
+        leafchanged = true;
         // Steps of 0.01 take about 100 frames, so the fade length follows frame rate.
         for (float t = 0; t <= 1; t += .01f)
         {
             rend.material.color = Color.Lerp(colorStart, leafColors, t);
             yield return null;
         }
-        // Set only after the last step.
-        leafchanged = true;
     }
 
     // Update is called once per frame

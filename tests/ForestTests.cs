@@ -82,10 +82,11 @@ public class ForestTests : SceneTest
         Assert.True(leavesRenderer.enabled);
         Assert.Equal(new Color(1, 1, 1), leavesRenderer.material.color);
         Chop(roots[1]);
+        // The fade has begun, so Update starts no second one.
+        Assert.True(leaves.leafchanged);
         Engine.Run(5);
         Assert.Equal(1f, leavesRenderer.material.color.r, 4);
         Assert.Equal(0f, leavesRenderer.material.color.g, 4);
-        Assert.True(leaves.leafchanged);
         Assert.False(leaves1Renderer.enabled);
     }
 
