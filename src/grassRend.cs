@@ -5,7 +5,7 @@ public class grassRend : MonoBehaviour
     /// <summary>
     /// True once the opaque material is applied, so later hits leave the material alone.
     /// </summary>
-    private bool grassRendr;
+    private bool opaqueApplied;
     public Renderer rend;
     public AxeChop bS;
     public Material clear;
@@ -15,7 +15,7 @@ public class grassRend : MonoBehaviour
     void Start()
     {
         // only the first collision renders grass
-        grassRendr = false;
+        opaqueApplied = false;
         rend = GetComponent<Renderer>();
         rend.enabled = false;
         // start with the clear material while the Renderer is off
@@ -32,10 +32,10 @@ public class grassRend : MonoBehaviour
             // copies. Renaming the prefab stops grass from showing.
             rend.enabled = true;
             // switch to the opaque material once per grass object
-            if (grassRendr == false)
+            if (opaqueApplied == false)
             {
                 rend.material = opaque;
-                grassRendr = true;
+                opaqueApplied = true;
             }
         }
     }
