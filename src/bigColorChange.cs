@@ -15,7 +15,7 @@ public class bigColorChange : MonoBehaviour
     void Update()
     {
         // Each G press sets this renderer's own material instance to altColor2.
-        if ((Input.GetKeyDown(KeyCode.G)))
+        if (Input.GetKeyDown(KeyCode.G))
         {
             rend.material.color = altColor2;
         }
